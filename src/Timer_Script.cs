@@ -1,0 +1,82 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer_Script : MonoBehaviour {
+
+	public Text timer;
+	private int abc;
+	private float Count;
+	private float Zero;
+	public static bool islvlfail;
+
+	// Use this for initialization
+	void Start () {
+	
+		islvlfail = false;
+		Zero = 0;
+
+		// Seconds allowed per level; for example 170 shows as 2:50. Other level numbers leave
+		// Count at zero, which fails at once.
+		if(MM_Manager.lvlnumber == 1)
+		{
+			Count = 170f;
+		}
+		else if(MM_Manager.lvlnumber == 2)
+		{
+			Count = 130f;
+		}
+		else if(MM_Manager.lvlnumber == 3)
+		{
+			Count = 145f;
+		}
+		else if(MM_Manager.lvlnumber == 4)
+		{
+			Count = 200f;
+		}
+		else if(MM_Manager.lvlnumber == 5)
+		{
+			Count = 135f;
+		}
+		else if(MM_Manager.lvlnumber == 6)
+		{
+			Count = 225f;
+		}
+		else if(MM_Manager.lvlnumber == 7)
+		{
+			Count = 325f;
+		}
+		else if(MM_Manager.lvlnumber == 8)
+		{
+			Count = 340f;
+		}
+		else if(MM_Manager.lvlnumber == 9)
+		{
+			Count = 360f;
+		}
+		else if(MM_Manager.lvlnumber == 10)
+		{
+			Count = 330f;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		TimerStart ();
+	}
+
+	public void TimerStart(){
+		Count -= Time.deltaTime;
+		abc = (int)Count;
+
+		timer.text = string.Format ("{0}:{1:00}", (int)abc / 60, (int)abc % 60);
+
+		// Runs every frame once time is up, so levelfail_fn is called repeatedly while this stays
+		// enabled.
+		if (abc <=0) 
+		{
+			timer.text = Zero.ToString();
+			GameManager.instance.levelfail_fn();
+		}
+	
+	}
+}
