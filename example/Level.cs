@@ -99,10 +99,9 @@ public static class Level {
 	// Plays one step of the example: seconds, METHOD[@OBJECT] or [-]WORD (README).
 	public static string Play (string step) {
 		var click = step.Split ('@');
-		var script = Engine.scene.SelectMany (o => o.GetComponents<MonoBehaviour> ()).FirstOrDefault (b => b.GetType ().GetMethod (click [0]) != null);
 		if (float.TryParse (step, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) {
 			for (var frames = (int) Math.Round (seconds * 50); frames > 0; frames--) Engine.Step (0.02f);
-		} else if (script != null) {
+		} else if (Engine.scene.SelectMany (o => o.GetComponents<MonoBehaviour> ()).FirstOrDefault (b => b.GetType ().GetMethod (click [0]) != null) is MonoBehaviour script) {
 			if (click.Length > 1) EventSystem.current.currentSelectedGameObject = Find (click [1]);
 			script.GetType ().GetMethod (click [0]).Invoke (script, null);
 		} else {

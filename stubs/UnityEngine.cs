@@ -27,8 +27,9 @@ namespace UnityEngine
 				}
 			foreach (var b in Playing ())
 				if (b.started) Call (b, "Update");
-			while (invokes.Count > 0 && invokes.Min (i => i.time) <= time) {
+			while (invokes.Count > 0) {
 				var due = invokes.OrderBy (i => i.time).First ();
+				if (due.time > time) break;
 				invokes.Remove (due);
 				Call (due.target, due.method);
 			}
