@@ -14,6 +14,7 @@ public class PlayerScript : MonoBehaviour {
 
 	public Material[] truckmat;
 	public Material n;
+	private bool crashed;
 
 
 	// Use this for initialization
@@ -30,13 +31,13 @@ public class PlayerScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A stone hit spawns the explosion at once, blackens the truck after 0.8 seconds and reports
+	/// The first stone hit spawns the explosion at once, blackens the truck after 0.8 seconds and reports
 	/// failure after 3 seconds.
 	/// </summary>
 	void OnCollisionEnter(Collision other){
 	
-		if(other.gameObject.tag =="stone"){
-		
+		if(other.gameObject.tag =="stone" && !crashed){
+			crashed = true;
 			Instantiate(Prefabsexp, pos.transform.position, Quaternion.identity);
 			Invoke("makeitblack",0.8f);
 			Invoke("invlevelfail",3);

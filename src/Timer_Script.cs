@@ -70,11 +70,10 @@ public class Timer_Script : MonoBehaviour {
 
 		timer.text = string.Format ("{0}:{1:00}", (int)abc / 60, (int)abc % 60);
 
-		// Runs every frame once time is up, so levelfail_fn is called repeatedly while this stays
-		// enabled.
 		if (abc <=0) 
 		{
 			timer.text = Zero.ToString();
+			enabled = false;
 			GameManager.instance.levelfail_fn();
 		}
 	

@@ -40,6 +40,9 @@ public class LevelTests {
 		Assert.False (On ("levelfail"));
 		Assert.Equal ("0", Level.Play ("1").Split (" | ") [1]);
 		Assert.True (On ("levelfail"));
+		Level.Find ("levelfail").SetActive (false);
+		Level.Play ("1");
+		Assert.False (On ("levelfail"));
 	}
 
 	[Theory]
