@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Timer_Script : MonoBehaviour {
 
 	public Text timer;
-	private int abc;
+	private int seconds;
 	private float Count;
 	private float Zero;
 	public static bool islvlfail;
@@ -66,11 +66,11 @@ public class Timer_Script : MonoBehaviour {
 
 	public void TimerStart(){
 		Count -= Time.deltaTime;
-		abc = (int)Count;
+		seconds = (int)Count;
 
-		timer.text = string.Format ("{0}:{1:00}", (int)abc / 60, (int)abc % 60);
+		timer.text = string.Format ("{0}:{1:00}", seconds / 60, seconds % 60);
 
-		if (abc <=0) 
+		if (seconds <=0) 
 		{
 			timer.text = Zero.ToString();
 			enabled = false;
