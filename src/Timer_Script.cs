@@ -6,14 +6,12 @@ public class Timer_Script : MonoBehaviour {
 	public Text timer;
 	private int seconds;
 	private float Count;
-	private float Zero;
 	public static bool islvlfail;
 
 	// Use this for initialization
 	void Start () {
 	
 		islvlfail = false;
-		Zero = 0;
 
 		// Seconds allowed per level; for example 170 shows as 2:50. Other level numbers leave
 		// Count at zero, which fails at once.
@@ -72,7 +70,7 @@ public class Timer_Script : MonoBehaviour {
 
 		if (seconds <=0) 
 		{
-			timer.text = Zero.ToString();
+			timer.text = "0";
 			enabled = false;
 			GameManager.instance.levelfail_fn();
 		}
