@@ -22,10 +22,10 @@ public class stonestrigger : MonoBehaviour {
 		{
 			// Releases every stone to fall under gravity; the cameras are switched off on each
 			// pass.
-			foreach(GameObject i in stones)
+			foreach(GameObject stone in stones)
 			{
-				i.GetComponent<Rigidbody>().isKinematic = false;
-				i.GetComponent<Rigidbody>().useGravity = true;
+				stone.GetComponent<Rigidbody>().isKinematic = false;
+				stone.GetComponent<Rigidbody>().useGravity = true;
 				camt.SetActive(false);
 				camt2.SetActive(false);
 			}
